@@ -82,9 +82,9 @@ namespace Melretro.Newsfeed.Shared.DataModel
             }
             set
             {
-                // A null value becomes the empty array. The count is not reset, so after assigning
-                // a shorter array a later read resizes it back up to the old count.
+                // A null value becomes the empty array, and the count follows the assigned array.
                 this._followers = value ?? Story.Empty;
+                this._followerCount = this._followers.Length;
             }
         }
 
@@ -134,6 +134,7 @@ namespace Melretro.Newsfeed.Shared.DataModel
             set
             {
                 this._favorited = value ?? Story.Empty;
+                this._favoritedCount = this._favorited.Length;
             }
         }
 
@@ -165,6 +166,7 @@ namespace Melretro.Newsfeed.Shared.DataModel
             set
             {
                 this._apps = value ?? Story.Empty;
+                this._appCount = this._apps.Length;
             }
         }
 
@@ -268,6 +270,7 @@ namespace Melretro.Newsfeed.Shared.DataModel
             set
             {
                 this._followers = value ?? Story.Empty;
+                this._followerCount = this._followers.Length;
             }
         }
 
@@ -311,6 +314,7 @@ namespace Melretro.Newsfeed.Shared.DataModel
             set
             {
                 this._favorited = value ?? Story.Empty;
+                this._favoritedCount = this._favorited.Length;
             }
         }
 

@@ -96,16 +96,14 @@ namespace Melretro.Newsfeed.Shared.Helpers
                     int temp;
 
 
-                    if (params1.Length > 2 && Int32.TryParse(params1[2], out temp))
+                    if (params1.Length > 2 && Int32.TryParse(params1[2], out temp) && Enum.IsDefined(typeof(ActionType), temp))
                     {
-                        if (Enum.IsDefined(typeof(ActionType), temp))
-                        {
-                            _actionType = (ActionType)temp;
-                        }
+                        _actionType = (ActionType)temp;
                     }
                     else
                     {
-                        // A missing or non-numeric action segment becomes Unknown.
+                        // A missing or non-numeric action segment, or a number that is no
+                        // ActionType, becomes Unknown.
                         _actionType = ActionType.Unknown;
                     }
 

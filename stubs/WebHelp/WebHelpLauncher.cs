@@ -9,7 +9,7 @@ namespace Melretro.WebHelp
 {
     public static class WebHelpLauncher
     {
-        public const string DefaultIniFileName = "WebHelp.ini";
+        private const string DefaultIniFileName = "WebHelp.ini";
 
         /// <summary>
         /// Reads WebHelp.ini beside the running program.
@@ -41,10 +41,6 @@ namespace Melretro.WebHelp
 
                 using (Process process = Process.Start(startInfo))
                 {
-                    if (process == null)
-                    {
-                        return false;
-                    }
                     handle = process.MainWindowHandle;
                     return true;
                 }

@@ -44,9 +44,7 @@ namespace Melretro.Newsfeed.Shared
         [SecurityPermission(SecurityAction.Demand, SerializationFormatter = true)]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            // Calling ToString on the string throws NullReferenceException when the parameterless
-            // constructor left exceptionType null.
-            info.AddValue("exceptionType", this.exceptionType.ToString());
+            info.AddValue("exceptionType", this.exceptionType);
             base.GetObjectData(info, context);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Runtime.Serialization;
 using Melretro.Newsfeed.Shared.Database;
 using Melretro.Newsfeed.Shared.DataModel;
 using Xunit;
@@ -10,6 +11,13 @@ namespace Melretro.Newsfeed.Shared.Tests
 {
     public class ExceptionTests
     {
+        [Serializable]
+        private class BareException : BaseException
+        {
+            public BareException() { }
+            protected BareException(SerializationInfo info, StreamingContext context) : base(info, context) { }
+        }
+
         [Fact]
         public void ProductExceptions_KeepTheirTypeThroughSerialization()
         {
@@ -20,6 +28,8 @@ namespace Melretro.Newsfeed.Shared.Tests
             var process = SecurityTests.RoundTrip(new ProcessException(ProcessExceptionType.DuplicateKey, "twice", new InvalidOperationException("inner")));
             Assert.Equal(ProcessExceptionType.DuplicateKey, process.ExceptionType);
             Assert.Equal("inner", process.InnerException.Message);
+
+            Assert.Null(SecurityTests.RoundTrip(new BareException()).ExceptionType);
         }
 
         [Fact]

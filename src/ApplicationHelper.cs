@@ -31,7 +31,7 @@ namespace Melretro.Newsfeed.Shared
                 // returns without showing anything.
                 topic = String.Empty;
             }
-            Logger.Root.Info(("Help Topic: "), topic);
+            Logger.Root.Info("Help Topic: ", topic);
 
             IntPtr handle;
 
@@ -61,7 +61,7 @@ namespace Melretro.Newsfeed.Shared
                 return;
             }
 
-            Logger.Root.Info(("Showing help topic "), topic);
+            Logger.Root.Info("Showing help topic ", topic);
 
             // A new Form, never shown, serves as the parent for the help window.
             Form form = new Form();

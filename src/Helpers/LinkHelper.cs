@@ -90,13 +90,13 @@ namespace Melretro.Newsfeed.Shared.Helpers
                 {
                     // The prefix match ignores case, so the prefix is skipped by length. Split
                     // keeps empty segments, and any beyond the fourth are ignored.
-                    string[] params1 = _url.Substring(ProtocolPrefix.Length).Split(new char[] { '/' });
-                    _server = (params1.Length > 0) ? params1[0] : String.Empty;
-                    _app = (params1.Length > 1) ? params1[1] : String.Empty;
+                    string[] segments = _url.Substring(ProtocolPrefix.Length).Split(new char[] { '/' });
+                    _server = (segments.Length > 0) ? segments[0] : String.Empty;
+                    _app = (segments.Length > 1) ? segments[1] : String.Empty;
                     int temp;
 
 
-                    if (params1.Length > 2 && Int32.TryParse(params1[2], out temp) && Enum.IsDefined(typeof(ActionType), temp))
+                    if (segments.Length > 2 && Int32.TryParse(segments[2], out temp) && Enum.IsDefined(typeof(ActionType), temp))
                     {
                         _actionType = (ActionType)temp;
                     }
@@ -107,7 +107,7 @@ namespace Melretro.Newsfeed.Shared.Helpers
                         _actionType = ActionType.Unknown;
                     }
 
-                    if (params1.Length > 3 && Int32.TryParse(params1[3], out temp))
+                    if (segments.Length > 3 && Int32.TryParse(segments[3], out temp))
                     {
                         _actionId = temp;
                     }

@@ -230,12 +230,12 @@ namespace Melretro.Newsfeed.Shared.Security
                 {
                     while(reader.Read())
                     {
-                        string k = reader.GetString(0);
+                        string accountName = reader.GetString(0);
                         SqlBytes sqlBytes = reader.GetSqlBytes(1);
                         // A repeated name keeps its first SID.
-                        if (!sidmap.ContainsKey(k))
+                        if (!sidmap.ContainsKey(accountName))
                         {
-                            sidmap.Add(reader.GetString(0), sqlBytes.Value);
+                            sidmap.Add(accountName, sqlBytes.Value);
                         }
                     }
                 }
@@ -283,9 +283,9 @@ namespace Melretro.Newsfeed.Shared.Security
             {
                 // A Dictionary enumerates keys and values in the same order, so Principals[i] is
                 // the SID of PrincipalNames[i].
-                byte[][] keys = new byte[sidmap.Count][];
-                sidmap.Values.CopyTo(keys, 0);
-                return keys;
+                byte[][] sids = new byte[sidmap.Count][];
+                sidmap.Values.CopyTo(sids, 0);
+                return sids;
             }
         }
     }
